@@ -873,7 +873,6 @@ public class MG12CasasCore : MonoBehaviour
         totalCoins += winReward;
         coinsText.text = totalCoins.ToString();
         SavePlayer();
-        SaveData.SavePlayer(player);
         yield return new WaitForSeconds(5);
         SceneManager.LoadScene("Game");
     }

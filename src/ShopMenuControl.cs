@@ -318,10 +318,6 @@ public class ShopMenuControl : MonoBehaviour {
                 containerCol = 2;
                 containerRow = 2;
                 break;
-            // Category 6 leaves columns and rows at 0, so the page size is 0 and the list is
-            // empty.
-            case 6:
-                break;
             default:
                 containerCol = 2;
                 containerRow = 2;

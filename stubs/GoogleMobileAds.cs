@@ -1,0 +1,45 @@
+// Stand-in for Google Mobile Ads (namespace GoogleMobileAds.Api), an ad service: LoadAd makes a
+// rewarded video loaded; Show plays it at once, spending it and raising OnAdRewarded.
+using System;
+using UnityEngine;
+
+namespace GoogleMobileAds.Api {
+    public static class MobileAds {
+        public static void Initialize(string appId) { }
+    }
+
+    public class AdRequest {
+        public class Builder {
+            public Builder AddTestDevice(string deviceId) { return this; }
+            public AdRequest Build() { return new AdRequest(); }
+        }
+    }
+
+    public class Reward : EventArgs {
+        public string Type;
+        public double Amount;
+    }
+
+    public class AdFailedToLoadEventArgs : EventArgs {
+        public string Message;
+    }
+
+    public class RewardBasedVideoAd {
+        public static RewardBasedVideoAd Instance { get; internal set; } = new RewardBasedVideoAd();
+
+        bool loaded;
+
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public event EventHandler<Reward> OnAdRewarded;
+
+        public void LoadAd(AdRequest request, string adUnitId) { loaded = true; }
+        public bool IsLoaded() { return loaded; }
+
+        public void Show() {
+            if (!loaded) return;
+            loaded = false;
+            Debug.Log("Ads: rewarded video played");
+            OnAdRewarded?.Invoke(this, new Reward { Type = "reward", Amount = 1 });
+        }
+    }
+}
