@@ -50,6 +50,24 @@ sealed class Play : IDisposable {
     public PlayerData Player { get { return PlayerData.Instance; } }
     public string SaveFile { get { return Path.Combine(data, SaveData.fileName); } }
 
+    /// <summary>A save whose cats (ids from the catalogue) are all in the room.</summary>
+    public static PlayerSaveData Save(params int[] cats) {
+        PlayerSaveData save = new PlayerSaveData();
+        foreach (int id in cats) {
+            PlayerCat cat = new PlayerCat(id, 0, id, "Cat" + id);
+            save.pPlayerAllCats.Add(cat);
+            save.pPlayerActiveCats.Add(id, cat);
+        }
+        return save;
+    }
+
+    /// <summary>The room's cat objects.</summary>
+    public GameObject[] Cats() {
+        return GameObject.FindGameObjectsWithTag("Untagged").Where(g => g.GetComponent<CatVar>() != null).ToArray();
+    }
+
+    public GameObject Cat(int id) { return Cats().Single(g => g.GetComponent<CatVar>().catId == id); }
+
     /// <summary>The game-server stand-in on a free port, reached through the proxy setting.</summary>
     public static void UseServer(params string[] codes) {
         string file = Path.GetTempFileName();
