@@ -110,16 +110,22 @@ public class Host : IDisposable {
     }
 
     /// <summary>
-    /// PATH: names from the root down, each a descendant of the one before; the first active match,
-    /// or with "#n" the n-th (counting from 1).
+    /// PATH: names from the root down, each a descendant of the one before; the first active match.
+    /// "#n" after a name takes the n-th match (counting from 1) of the path up to there.
     /// </summary>
     public static GameObject Find(string path) {
-        int n = 1;
-        int hash = path.LastIndexOf('#');
-        if (hash > 0 && int.TryParse(path.Substring(hash + 1), out n)) path = path.Substring(0, hash);
-        else n = 1;
-        string[] names = path.Split('/');
-        return All().Where(go => go.activeInHierarchy && Matches(go.transform, names)).Skip(n - 1).FirstOrDefault();
+        return Find(path, Engine.RootObjects.SelectMany(Tree));
+    }
+
+    static GameObject Find(string path, IEnumerable<GameObject> within) {
+        int hash = path.IndexOf('#');
+        string[] names = (hash < 0 ? path : path.Substring(0, hash)).Split('/');
+        IEnumerable<GameObject> found = within.Where(go => go.activeInHierarchy && Matches(go.transform, names));
+        if (hash < 0) return found.FirstOrDefault();
+        int end = path.IndexOf('/', hash);
+        if (!int.TryParse(path.Substring(hash + 1, (end < 0 ? path.Length : end) - hash - 1), out int n)) return null;
+        GameObject nth = found.Skip(n - 1).FirstOrDefault();
+        return nth == null || end < 0 ? nth : Find(path.Substring(end + 1), Tree(nth).Skip(1));
     }
 
     static bool Matches(Transform t, string[] names) {
@@ -127,10 +133,6 @@ public class Host : IDisposable {
         int i = names.Length - 2;
         for (Transform p = t.parent; p != null && i >= 0; p = p.parent) if (p.gameObject.name == names[i]) i--;
         return i < 0;
-    }
-
-    static IEnumerable<GameObject> All() {
-        return Engine.RootObjects.SelectMany(Tree);
     }
 
     static IEnumerable<GameObject> Tree(GameObject go) {
