@@ -421,6 +421,7 @@ public class BoosterMenuControl : MonoBehaviour {
             card.GetComponent<CardObj>().UpdateCard();
             Debug.Log("pistola mecanic");
         }
+        AlbumMenuControl.updateAlbum = true;
     }
 
 }

@@ -159,7 +159,6 @@ namespace UnityEngine {
 
         public Transform parent { get { return parentTransform; } set { SetParent(value); } }
         public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; } }
-        public Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; } }
 
         /// <summary>World position: the parents' positions added up (no rotation or scale).</summary>
         public Vector3 position {
@@ -190,7 +189,6 @@ namespace UnityEngine {
         }
 
         public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
         List<Transform> Siblings { get { return parentTransform != null ? parentTransform.children : Engine.roots.Select(g => g.transform).ToList(); } }
@@ -272,7 +270,7 @@ namespace UnityEngine {
                 Debug.LogError("Scene '" + name + "' couldn't be loaded: no builder is registered for it.");
                 return;
             }
-            foreach (GameObject go in roots.ToList()) if (!go.dontDestroy && !go.prefab) DestroyNow(go);
+            foreach (GameObject go in roots.ToList()) if (!go.dontDestroy) DestroyNow(go);
             sceneName = name;
             suspended++;
             try { builder(); } finally { suspended--; }
@@ -284,15 +282,14 @@ namespace UnityEngine {
             frameCount++;
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
-            List<MonoBehaviour> all;
-            do {
-                all = Behaviours();
-                foreach (MonoBehaviour b in all.Where(b => !b.started)) {
-                    if (!Live(b)) continue;
+            List<MonoBehaviour> waiting;
+            while ((waiting = Behaviours().Where(b => !b.started && Live(b)).ToList()).Count > 0) {
+                foreach (MonoBehaviour b in waiting) {
+                    if (!Live(b) || b.started) continue;
                     b.started = true;
                     Call(b, "Start");
                 }
-            } while (Behaviours().Any(b => !b.started));
+            }
             foreach (MonoBehaviour b in Behaviours()) if (Live(b) && b.started) Call(b, "Update");
             foreach (Coroutine c in coroutines.ToList()) {
                 if (c.stopped || c.frame == frameCount) continue;
@@ -591,7 +588,6 @@ namespace UnityEngine {
                 case WaitForSeconds _: return Time.time < resumeAt;
                 case CustomYieldInstruction y: return y.keepWaiting;
                 case AsyncOperation op: return !op.isDone;
-                case Coroutine other: return !other.stopped;
                 default: return false;
             }
         }
@@ -860,7 +856,6 @@ namespace UnityEngine {
         public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
-        public override string ToString() { return "(" + x + ", " + y + ")"; }
     }
 
     public struct Vector3 {
@@ -869,7 +864,6 @@ namespace UnityEngine {
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-        public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
     }
 
     public struct Color {

@@ -155,6 +155,7 @@ public class CardTests {
 
             play.Run("click RoomButton", "click OpenAllMenu", "click OpenBoosterMenu", "click OpenBooster", "click CloseBoosterMenu", "click CloseBoosterMenu", "click OpenAlbumMenu");
             Assert.Equal("CardsSprites/01003", play.Sprite("PirateAlbum/CardObj2/CardImage"));
+            Assert.Equal("CardsSprites/01003", play.Sprite("CardContainer/CardPrefab(Clone)#3/CardImage"));
             Assert.Equal("Marujo", play.Text("PirateAlbum/CardObj2/CName"));
         }
     }
