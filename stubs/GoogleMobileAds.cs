@@ -29,7 +29,10 @@ namespace GoogleMobileAds.Api {
 
         bool loaded;
 
+        /// <summary>Never raised: the stand-in always has an ad to load.</summary>
+#pragma warning disable CS0067
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+#pragma warning restore CS0067
         public event EventHandler<Reward> OnAdRewarded;
 
         public void LoadAd(AdRequest request, string adUnitId) { loaded = true; }

@@ -151,7 +151,7 @@ public class CardTests {
             for (int i = 0; i < 7; i++) play.Run("click SetaL");
             Assert.NotNull(play.Find("PirateAlbum"));
             Assert.Null(play.Find("SetaL"));
-            Assert.Single(new[] { "PirateAlbum", "ElementalAlbum", "ZodiacAlbum", "FoodAlbum", "GregosAlbum", "NordicAlbum", "EgitoAlbum", "TrabalhoAlbum" }.Where(a => play.Find(a) != null));
+            Assert.Single(new[] { "PirateAlbum", "ElementalAlbum", "ZodiacAlbum", "FoodAlbum", "GregosAlbum", "NordicAlbum", "EgitoAlbum", "TrabalhoAlbum" }, a => play.Find(a) != null);
 
             play.Run("click RoomButton", "click OpenAllMenu", "click OpenBoosterMenu", "click OpenBooster", "click CloseBoosterMenu", "click CloseBoosterMenu", "click OpenAlbumMenu");
             Assert.Equal("CardsSprites/01003", play.Sprite("PirateAlbum/CardObj2/CardImage"));

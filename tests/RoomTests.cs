@@ -232,6 +232,26 @@ public class RoomTests {
     }
 
     [Fact]
+    public void AMenuStaysOpenWhileItsDialogIsUp() {
+        using (Play play = new Play("Game", Play.Save(1))) {
+            play.Run("click OpenAllMenu", "click OpenShopMenu", "click SBoosterBut", "click ShopBooster", "click CloseShopMenu");
+            Assert.NotNull(play.Find("ShopMenu"));
+            play.Run("click ShopConfirmCancel", "click CloseShopMenu", "click OpenShopMenu");
+            Assert.NotNull(play.Find("ButtonsContainer"));
+
+            play.Run("click CloseShopMenu", "click OpenOptionsMenu", "click OpenPasswordMenu", "click CloseOptionsMenu");
+            Assert.NotNull(play.Find("OptionsMenu"));
+            play.Run("click ClosePasswordMenu", "click CloseOptionsMenu");
+            Assert.Null(play.Find("OptionsMenu"));
+
+            play.Run("click OpenBoosterMenu", "click OpenBooster", "click CloseBoosterMenu");
+            Assert.NotNull(play.Find("BoosterMenu"));
+            play.Run("click CloseBoosterMenu");
+            Assert.Null(play.Find("BoosterMenu"));
+        }
+    }
+
+    [Fact]
     public void TheServerTimeComesFromTheServer() {
         Play.UseServer();
         using (Play play = new Play("Game", Play.Save(1))) {
