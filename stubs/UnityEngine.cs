@@ -252,6 +252,7 @@ namespace UnityEngine {
             pendingScene = null;
             sceneName = null;
             Time.time = 0;
+            UnbiasedTime.started = DateTime.Now;
             Input.Clear();
             DG.Tweening.DOTween.tweens.Clear();
             Social.Active = null;

@@ -154,6 +154,21 @@ public class RoomTests {
     }
 
     [Fact]
+    public void AQuestThatRanOutByWaitingStaysFinishedWhenTheListIsRebuilt() {
+        using (Play play = new Play("Game", Play.Save(1, 2))) {
+            foreach (GameObject cat in play.Cats()) cat.GetComponent<CatVar>().tiredOut = false;
+            play.Run("click Quarto/CatPrefab(Clone)#1", "click CatGoQuest", "wait 11");
+            Assert.Equal("Ok", play.Text("BuscaPrefab(Clone)/TimeText"));
+            play.Run("click Quarto/CatPrefab(Clone)", "click CatGoQuest", "wait 0.1");
+            Assert.Equal("Ok", play.Text("BuscaPrefab(Clone)#1/TimeText"));
+
+            play.Run("click BuscaPrefab(Clone)#1");
+            Assert.Equal(120, play.Player.PlayerCoins);
+            Assert.False(play.Player.PlayerQuests.ContainsKey(1));
+        }
+    }
+
+    [Fact]
     public void EveryFourthQuestHasAnAdThatFinishesItAtOnce() {
         PlayerSaveData save = Play.Save(1, 2);
         save.pTotalQuests = 5;
