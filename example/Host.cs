@@ -79,11 +79,17 @@ public class Host : IDisposable {
             break;
         }
         Frame();
-        if (target && target.activeInHierarchy) {
-            Button button = target.GetComponent<Button>();
-            Toggle toggle = target.GetComponent<Toggle>();
-            if (button != null && button.enabled && button.interactable) Safely(() => button.onClick.Invoke());
-            else if (toggle != null && toggle.enabled && toggle.interactable) Safely(() => toggle.isOn = !toggle.isOn);
+        for (Transform t = target && target.activeInHierarchy ? target.transform : null; t != null; t = t.parent) {
+            Button button = t.GetComponent<Button>();
+            Toggle toggle = t.GetComponent<Toggle>();
+            if (button != null && button.enabled) {
+                if (button.interactable) Safely(() => button.onClick.Invoke());
+                break;
+            }
+            if (toggle != null && toggle.enabled) {
+                if (toggle.interactable) Safely(() => toggle.isOn = !toggle.isOn);
+                break;
+            }
         }
         Frame();
     }
@@ -154,13 +160,18 @@ public class Host : IDisposable {
             case "click": Click(target); break;
             case "tap": Tap(); break;
             case "key":
-                Input.PressKey(Enum.Parse<KeyCode>(words[1]));
+                if (!Enum.TryParse(words[1], out KeyCode key)) { Console.WriteLine("Unknown key: " + words[1]); break; }
+                Input.PressKey(key);
                 Frame();
                 break;
             case "type": Type(target, words.Length > 2 ? words[2] : ""); break;
-            case "wait": Wait(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
+            case "wait":
+                if (!float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) Console.WriteLine("Not a number of seconds: " + words[1]);
+                else Wait(seconds);
+                break;
             case "enter":
                 GameObject other = Find(words[2]);
+                if (other == null) { Console.WriteLine("No active object at " + words[2]); break; }
                 Engine.SendMessage(target, "OnTriggerEnter2D", other.GetComponent<Collider2D>());
                 Frame();
                 break;

@@ -442,6 +442,8 @@ namespace UnityEngine {
                 if (result is IEnumerator routine) StartCoroutine(b, routine, name);
             } catch (TargetInvocationException e) {
                 Debug.LogException(e.InnerException);
+            } catch (TargetParameterCountException) {
+                Debug.LogError("Failed to call " + name + " of " + b.GetType().Name + ": it takes parameters.");
             }
         }
 

@@ -181,7 +181,7 @@ public class RoomTests {
             Assert.NotNull(play.Find("BuscaPrefab(Clone)/AdButton"));
             Assert.InRange(int.Parse(play.Text("BuscaPrefab(Clone)/TimeText")), 410, 413);
 
-            play.Run("click BuscaPrefab(Clone)", "wait 0.1");
+            play.Run("click BuscaPrefab(Clone)/AdButton", "wait 0.1");
             Assert.Equal("Ok", play.Text("BuscaPrefab(Clone)/TimeText"));
             Assert.Null(play.Find("BuscaPrefab(Clone)/AdButton"));
         }
