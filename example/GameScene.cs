@@ -237,8 +237,8 @@ static class GameScene {
         shop.shopKeys = ShopBooster("ShopKeys", shop.boosterContainer, "Sprites/UI/BoosterSprites/BoosterGold");
 
         shop.shopItemContainer = Obj("ShopItemContainer", shopMenu, false).Size(800, 800);
-        shop.setaRight = Button("SetaRight", shopMenu).gameObject;
-        shop.setaLeft = Button("SetaLeft", shopMenu).gameObject;
+        shop.setaRight = Button("SetaRight", shop.shopItemContainer).gameObject;
+        shop.setaLeft = Button("SetaLeft", shop.shopItemContainer).gameObject;
         shop.shopItem = Prefab("ShopItem").Tagged("ShopItem");
         shop.shopItem.Add<Image>();
         shop.shopItem.Add<Button>();
