@@ -15,14 +15,9 @@ namespace GoogleMobileAds.Api {
         }
     }
 
-    public class Reward : EventArgs {
-        public string Type;
-        public double Amount;
-    }
+    public class Reward : EventArgs { }
 
-    public class AdFailedToLoadEventArgs : EventArgs {
-        public string Message;
-    }
+    public class AdFailedToLoadEventArgs : EventArgs { }
 
     public class RewardBasedVideoAd {
         public static RewardBasedVideoAd Instance { get; internal set; } = new RewardBasedVideoAd();
@@ -42,7 +37,7 @@ namespace GoogleMobileAds.Api {
             if (!loaded) return;
             loaded = false;
             Debug.Log("Ads: rewarded video played");
-            OnAdRewarded?.Invoke(this, new Reward { Type = "reward", Amount = 1 });
+            OnAdRewarded?.Invoke(this, new Reward());
         }
     }
 }

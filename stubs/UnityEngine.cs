@@ -666,7 +666,6 @@ namespace UnityEngine {
         public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
 
         public static void SetMouseButtonDown() { mouseDown = true; }
-        public static void AddTouch(TouchPhase phase) { touches.Add(new Touch { phase = phase }); }
         public static void PressKey(KeyCode key) { keys.Add(key); }
 
         internal static void Clear() {
@@ -682,7 +681,7 @@ namespace UnityEngine {
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-    public enum KeyCode { None, LeftArrow, RightArrow, F1, F2, F4, F12 }
+    public enum KeyCode { LeftArrow, RightArrow, F1, F2, F4, F12 }
 
     public static class Debug {
         public static void Log(object message) { Console.WriteLine(message); }

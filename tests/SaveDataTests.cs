@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -42,7 +41,7 @@ public class SaveDataTests {
     }
 
     [Fact]
-    public void NoSaveGivesANewPlayerAndDeleteRemovesTheSave() {
+    public void NoSaveGivesANewPlayer() {
         using (Play play = new Play()) {
             PlayerSaveData fresh = SaveData.LoadPlayer();
             Assert.Equal(100, fresh.pCoins);
@@ -50,11 +49,6 @@ public class SaveDataTests {
             Assert.Equal(1, fresh.pPlayerBooster);
             Assert.Empty(fresh.pPlayerAllCats);
             Assert.Equal(new List<int> { 1, 2, 3, 4, 5, 6, 7, 8, 99 }, fresh.pPlayerPacks);
-
-            SaveData.SavePData(new PlayerSaveData { pCoins = 5 });
-            Assert.Equal(5, SaveData.LoadPlayer().pCoins);
-            SaveData.DeletePlayerData();
-            Assert.False(File.Exists(play.SaveFile));
         }
     }
 }

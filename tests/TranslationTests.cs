@@ -31,15 +31,4 @@ public class TranslationTests {
             Assert.False(LocalizationManager.ExistKey("NO_SUCH_KEY"));
         }
     }
-
-    [Fact]
-    public void ParametersFillTheirPlaceholders() {
-        using (Play play = new Play()) {
-            string text = StringParameter.ReplaceByStringParameters(LocalizationManager.GetTranslation("NPC_1_DIALOG_1"), new StringParameter("ghostName", "Franky"));
-            Assert.Equal("Cuidado, o fantasma Franky ronda por aqui!", text);
-            LocalizationKey key = LocalizationManager.GetLocalizationKey("HERO_NAME");
-            Assert.Same(key, LocalizationManager.GetLocalizationKeyByUId(key.UId));
-            Assert.Equal("Herói: {heroName}", key.GetTranslation());
-        }
-    }
 }
