@@ -120,7 +120,7 @@ public class Host : IDisposable {
     /// "#n" after a name takes the n-th match (counting from 1) of the path up to there.
     /// </summary>
     public static GameObject Find(string path) {
-        return Find(path, Engine.RootObjects.SelectMany(Tree));
+        return Find(path, Engine.RootObjects.SelectMany(Engine.Tree));
     }
 
     static GameObject Find(string path, IEnumerable<GameObject> within) {
@@ -131,7 +131,7 @@ public class Host : IDisposable {
         int end = path.IndexOf('/', hash);
         if (!int.TryParse(path.Substring(hash + 1, (end < 0 ? path.Length : end) - hash - 1), out int n)) return null;
         GameObject nth = found.Skip(n - 1).FirstOrDefault();
-        return nth == null || end < 0 ? nth : Find(path.Substring(end + 1), Tree(nth).Skip(1));
+        return nth == null || end < 0 ? nth : Find(path.Substring(end + 1), Engine.Tree(nth).Skip(1));
     }
 
     static bool Matches(Transform t, string[] names) {
@@ -139,10 +139,6 @@ public class Host : IDisposable {
         int i = names.Length - 2;
         for (Transform p = t.parent; p != null && i >= 0; p = p.parent) if (p.gameObject.name == names[i]) i--;
         return i < 0;
-    }
-
-    static IEnumerable<GameObject> Tree(GameObject go) {
-        return new[] { go }.Concat(go.transform.Cast<Transform>().SelectMany(t => Tree(t.gameObject)));
     }
 
     // ---- typed commands ----

@@ -353,7 +353,8 @@ namespace UnityEngine {
             return roots.Where(r => r.InScene).ToList().SelectMany(Tree);
         }
 
-        static IEnumerable<GameObject> Tree(GameObject go) {
+        /// <summary>The object and all its descendants, inactive ones too, parents first.</summary>
+        public static IEnumerable<GameObject> Tree(GameObject go) {
             yield return go;
             foreach (Transform child in go.transform.children.ToList()) foreach (GameObject g in Tree(child.gameObject)) yield return g;
         }
@@ -443,7 +444,7 @@ namespace UnityEngine {
             } catch (TargetInvocationException e) {
                 Debug.LogException(e.InnerException);
             } catch (TargetParameterCountException) {
-                Debug.LogError("Failed to call " + name + " of " + b.GetType().Name + ": it takes parameters.");
+                Debug.LogError("Failed to call " + name + " of " + b.GetType().Name + " with " + args.Length + " arguments: it takes " + m.GetParameters().Length + ".");
             }
         }
 
@@ -657,12 +658,12 @@ namespace UnityEngine {
     /// <summary>The host sets the input for the next frame; it is cleared after that frame.</summary>
     public static class Input {
         static bool mouseDown;
-        static readonly List<Touch> touches = new List<Touch>();
         static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
 
         public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
-        public static int touchCount { get { return touches.Count; } }
-        public static Touch GetTouch(int index) { return touches[index]; }
+        /// <summary>The host clicks with the mouse: there are no touches.</summary>
+        public static int touchCount { get { return 0; } }
+        public static Touch GetTouch(int index) { throw new ArgumentOutOfRangeException(nameof(index)); }
         public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
 
         public static void SetMouseButtonDown() { mouseDown = true; }
@@ -670,7 +671,6 @@ namespace UnityEngine {
 
         internal static void Clear() {
             mouseDown = false;
-            touches.Clear();
             keys.Clear();
         }
     }
