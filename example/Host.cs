@@ -143,10 +143,20 @@ public class Host : IDisposable {
 
     // ---- typed commands ----
 
+    /// <summary>What each command takes after its name; one in brackets may be left out.</summary>
+    static readonly Dictionary<string, string> Takes = new Dictionary<string, string> {
+        { "click", "PATH" }, { "type", "PATH [TEXT]" }, { "key", "NAME" }, { "wait", "SECONDS" },
+        { "enter", "PATH OTHER" }, { "event", "PATH METHOD" }, { "scene", "NAME" },
+    };
+
     /// <summary>Runs one command; false once the player quits.</summary>
     public bool Run(string line) {
         string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return true;
+        if (Takes.TryGetValue(words[0], out string takes) && words.Length <= takes.Split(' ').Count(w => w[0] != '[')) {
+            Console.WriteLine(words[0] + " takes " + takes);
+            return true;
+        }
         GameObject target = words.Length > 1 ? Find(words[1]) : null;
         if (target == null && words.Length > 1 && words[0] != "wait" && words[0] != "key" && words[0] != "scene") {
             Console.WriteLine("No active object at " + words[1]);
