@@ -158,7 +158,7 @@ public class Host : IDisposable {
             return true;
         }
         GameObject target = words.Length > 1 ? Find(words[1]) : null;
-        if (target == null && words.Length > 1 && words[0] != "wait" && words[0] != "key" && words[0] != "scene") {
+        if (target == null && words.Length > 1 && (takes ?? "PATH").StartsWith("PATH")) {
             Console.WriteLine("No active object at " + words[1]);
             return true;
         }
