@@ -102,6 +102,7 @@ public class Host : IDisposable {
 
     public void Type(GameObject target, string text) {
         InputField field = target.GetComponent<InputField>();
+        if (field == null) { Console.WriteLine("No input field at " + target.name); return; }
         field.text = text;
         Safely(() => field.onEndEdit.Invoke(text));
         Frame();
