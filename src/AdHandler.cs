@@ -9,6 +9,7 @@ public class AdHandler : Singleton<AdHandler>
     public RewardBasedVideoAd rewardBasedVideo;
     public bool reward;
     public string rSource;
+    float retryDelay;
 
     /// <summary>
     /// Awake sets Instance before any Start runs, so other scripts can reach this object.
@@ -26,13 +27,22 @@ public class AdHandler : Singleton<AdHandler>
         rewardBasedVideo = RewardBasedVideoAd.Instance;
         rewardBasedVideo.OnAdFailedToLoad += HandlerRewardFailed;
         rewardBasedVideo.OnAdRewarded += HandleRewardComplete;
+        rewardBasedVideo.OnAdClosed += HandleAdClosed;
         RequestRewardBasedVideo();
     }
 
     // Update is called once per frame
     void Update()
     {
-        
+        // A failed load is retried here once its delay has run out.
+        if (retryDelay > 0)
+        {
+            retryDelay -= Time.deltaTime;
+            if (retryDelay <= 0)
+            {
+                RequestRewardBasedVideo();
+            }
+        }
     }
 
     private void RequestRewardBasedVideo()
@@ -54,10 +64,18 @@ public class AdHandler : Singleton<AdHandler>
     }
 
     /// <summary>
-    /// A failed load clears the flag and retries straight away, with no delay or limit on attempts.
+    /// A video closed before its reward also requests the next one.
+    /// </summary>
+    void HandleAdClosed(object sender, System.EventArgs e){
+        RequestRewardBasedVideo();
+    }
+
+    /// <summary>
+    /// A failed load clears the flag and retries after 30 seconds, so an offline device does not
+    /// ask again and again.
     /// </summary>
     void HandlerRewardFailed(object sender, AdFailedToLoadEventArgs e){
         reward = false;
-        RequestRewardBasedVideo();
+        retryDelay = 30f;
     }
 }

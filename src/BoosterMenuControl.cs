@@ -83,6 +83,7 @@ public class BoosterMenuControl : MonoBehaviour {
             }
             if (boosterCard) {
                 player.PlayerBooster++;
+                playerBooster = player.PlayerBooster;
                 SendTextMessage.CoinsMessage(LocalizationManager.GetTranslation("SCR_GANHOU").ToString(), 1, 3);
                 boosterCard = false;
             }

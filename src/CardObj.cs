@@ -54,6 +54,10 @@ public class CardObj : MonoBehaviour {
             } else {
                 cardFrame.sprite = Resources.Load<Sprite>("CardsFrames/FrameGold");
                 cardBG.sprite = Resources.Load<Sprite>("CardsFrames/FrameBGGold");
+                cardFrame.gameObject.SetActive(true);
+                cardName.gameObject.SetActive(true);
+                cardNumberText.gameObject.SetActive(true);
+                cardBG.color = new Color32(255, 255, 255, 255);
             }
 
             cardName.text = card.cardName;
@@ -69,8 +73,7 @@ public class CardObj : MonoBehaviour {
                 cardFrame.sprite = Resources.Load<Sprite>("CardsFrames/FrameGold");
                 cardBG.sprite = Resources.Load<Sprite>("CardsFrames/FrameBGGold");
                 // An unowned legendary is fully hidden, including the frame, text and a
-                // transparent background. The owned branch never turns these back on, so they stay
-                // hidden in this instance.
+                // transparent background. The owned branch turns these back on.
                 cardFrame.gameObject.SetActive(false);
                 cardName.gameObject.SetActive(false);
                 cardNumberText.gameObject.SetActive(false);

@@ -62,9 +62,11 @@ public class CardView : MonoBehaviour{
     public void CloseCardView() {
 
         // The flag clears immediately, so another card can open while this one is still shrinking.
+        // The shrinking clone is kept here, so a card opened meanwhile is not the one destroyed.
         cardBigView = false;
+        GameObject cardBig = currentCardBig;
 
-        currentCardBig.transform.DOScale(new Vector3(1f, 1f, 1f), tweenTime).OnComplete(DestroyCardBig);
+        currentCardBig.transform.DOScale(new Vector3(1f, 1f, 1f), tweenTime).OnComplete(() => { Destroy(cardBig); });
         currentCardBig.transform.DOMove(new Vector3(lastPos.x, lastPos.y, lastPos.z), tweenTime);
     }
 

@@ -110,7 +110,7 @@ public class Gallery {
 			middle = rows/2;
 			if(i<middle)
 			{
-				posY = (heigth*(middle-i)) - heigth/2;
+				posY = (heigth*(middle-i)) + heigth/2;
 			}
 			if(i==middle)
 			{

@@ -82,6 +82,7 @@ public class MenuButtonControl : MonoBehaviour
             if (activeMenuIndex == QUESTMENUINDEX)
             {
                 QuestMenu();
+                sceneryScroll.enabled = false;
             }
             allMenu.SetActive(true);
             if (allMenuAnim.isActiveAndEnabled)

@@ -29,6 +29,9 @@ public class Pagination : MonoBehaviour {
 		this.setaLeft.SetActive(false);
 		this.initalElement = 0;
 		this.finalElement = elemPerPage;
+		if (finalElement > totalElem) {
+			finalElement = totalElem;
+		}
 	}
 
 	public int InitalElement {

@@ -276,7 +276,7 @@ public class PlayerData : MonoBehaviour {
 // CHOOSE POS
 		var catPosNum			= 	UnityEngine.Random.Range(0,sceneDisplay.ScenePos.Count);
 		bool catPositionTest	= 	false;
-		while(!catPositionTest) {
+		while(!catPositionTest && playerActiveCats.Count < sceneDisplay.ScenePos.Count) {
 			var catUsedPos		= false;
 			foreach (PlayerCat _cat in playerActiveCats.Values) {
 				if (catPosNum == _cat.catPosId) {

@@ -130,7 +130,7 @@ public class QuestBusyUpdate : MonoBehaviour
             }
 
             t2 = TimeSpan.FromSeconds(passingTime);
-            timeText = string.Format("{0:0,0}", t2.TotalSeconds);
+            timeText = string.Format("{0:D2}:{1:D2}:{2:D2}", t2.Hours, t2.Minutes, t2.Seconds);
             questTime.GetComponent<Text>().text = timeText;
         }
         else
@@ -153,7 +153,7 @@ public class QuestBusyUpdate : MonoBehaviour
             CompletedQuest();
         }
 
-        if (AdHandler.Instance.reward && AdHandler.Instance.rSource == "quest")
+        if (activeAd && AdHandler.Instance.reward && AdHandler.Instance.rSource == "quest")
         {
             AdReward();
         }
@@ -207,7 +207,7 @@ public class QuestBusyUpdate : MonoBehaviour
             //Gerando uma posição que o gato irá
             int newPos = UnityEngine.Random.Range(0, sceneDisplay.ScenePos.Count);
             bool freePos = false;
-            while(freePos == false)
+            while(freePos == false && player.PlayerActiveCats.Count < sceneDisplay.ScenePos.Count)
             {
                 bool hasCatInPos = false;
                 foreach (PlayerCat playerCat in player.PlayerActiveCats.Values)

@@ -28,7 +28,7 @@ public static class SaveData
 		if (File.Exists(Application.persistentDataPath + "//" + fileName))
 		{
 			BinaryFormatter bf = new BinaryFormatter();
-			FileStream stream = new FileStream(Application.persistentDataPath + "//" + fileName, FileMode.Open);
+			using FileStream stream = new FileStream(Application.persistentDataPath + "//" + fileName, FileMode.Open);
 
 
 			PlayerSaveData data = bf.Deserialize(stream) as PlayerSaveData;

@@ -74,7 +74,7 @@ public class SceneDisplayControl : MonoBehaviour
         CatGold.Instance.currentTime = UnbiasedTime.Instance.Now();
         CatGold.Instance.timePassed = CatGold.Instance.currentTime.Subtract(PlayerData.Instance.CatGoldTime);
 
-        if (CatGold.Instance.timePassed.Hours >= 3 && !CatGold.Instance.goldCatActive)
+        if (CatGold.Instance.timePassed.TotalHours >= 3 && !CatGold.Instance.goldCatActive)
         {
             CatGold.Instance.CreateGoldCat();
             CatGold.Instance.goldCatActive = true;
@@ -128,7 +128,7 @@ public class SceneDisplayControl : MonoBehaviour
         if (catGold)
         {
             bool freePos = false;
-            while (freePos == false)
+            while (freePos == false && player.PlayerActiveCats.Count < ScenePos.Count)
             {
                 bool hasCatInPos = false;
                 foreach (PlayerCat playerCat in player.PlayerActiveCats.Values)

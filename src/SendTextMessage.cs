@@ -35,7 +35,7 @@ public class SendTextMessage : MonoBehaviour {
         defMessage = messageMenu.transform.Find("DefaultMessage").gameObject;
         messageText = defMessage.transform.Find("CMText").GetComponent<Text>();
         coinMessageMenu = messageMenu.transform.Find("CoinsMessage").gameObject;
-        msgType = 1;
+        if(!messageActive) msgType = 1;
     }
 	
 	// Update is called once per frame

@@ -200,6 +200,10 @@ public class WardrobeMenuControl : MonoBehaviour
 		roupasPage = new Pagination(containerSetaRight, containerSetaLeft, 12, roupasList.Count);
 		roupasPage.PageChanged();
 
+		// The old handlers are cleared first, so a category change or rebuild does not stack them.
+		containerSetaLeft.GetComponent<Button>().onClick.RemoveAllListeners();
+		containerSetaRight.GetComponent<Button>().onClick.RemoveAllListeners();
+
 		// The paging handlers are added before the redraw handlers, so the page bounds are already
 		// updated when UpdateRoupasView reads them.
 		containerSetaLeft.GetComponent<Button>().onClick.AddListener(()=>{roupasPage.ClickSetaLeft();});

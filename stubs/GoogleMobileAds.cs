@@ -1,5 +1,5 @@
 // Stand-in for Google Mobile Ads (namespace GoogleMobileAds.Api), an ad service: LoadAd makes a
-// rewarded video loaded; Show plays it at once, spending it and raising OnAdRewarded.
+// rewarded video loaded; Show plays it at once, spending it and raising OnAdRewarded, then OnAdClosed.
 using System;
 using UnityEngine;
 
@@ -29,6 +29,7 @@ namespace GoogleMobileAds.Api {
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 #pragma warning restore CS0067
         public event EventHandler<Reward> OnAdRewarded;
+        public event EventHandler<EventArgs> OnAdClosed;
 
         public void LoadAd(AdRequest request, string adUnitId) { loaded = true; }
         public bool IsLoaded() { return loaded; }
@@ -38,6 +39,7 @@ namespace GoogleMobileAds.Api {
             loaded = false;
             Debug.Log("Ads: rewarded video played");
             OnAdRewarded?.Invoke(this, new Reward());
+            OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }
 }

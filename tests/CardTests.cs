@@ -73,7 +73,10 @@ public class CardTests {
         PlayerSaveData save = Cards(Enumerable.Range(8, 5).ToDictionary(i => i, i => 1));
         save.pPlayerBooster = 2;
         using (Play play = new Play("Game", save)) {
-            play.Run("click OpenAllMenu", "click OpenBoosterMenu", "click OpenBooster", "wait 1.2", "click SetaBack");
+            play.Run("click OpenAllMenu", "click OpenAlbumMenu", "click SetaR");
+            GameObject slot = play.Find("ElementalAlbum/CardObj13");
+            Assert.False(slot.transform.Find("Frame").gameObject.activeSelf);
+            play.Run("click RoomButton", "click OpenAllMenu", "click OpenBoosterMenu", "click OpenBooster", "wait 1.2", "click SetaBack");
             Assert.Equal(1, play.Player.PlayerCards[13]);
             Assert.NotNull(play.Find("SpecialMenu/GatoPlaneta"));
             play.Run("click CloseSpecialMenu");
@@ -82,6 +85,10 @@ public class CardTests {
             play.Run("tap", "click OpenBooster", "wait 1.2", "click SetaBack");
             Assert.Null(play.Find("SpecialMenu"));
             Assert.Equal(1, play.Player.PlayerCards[13]);
+            // The next opening shows the legendary card, now owned, whole in its album slot.
+            Assert.True(slot.transform.Find("Frame").gameObject.activeSelf);
+            Assert.True(slot.transform.Find("CName").gameObject.activeSelf);
+            Assert.Equal(255, (int)(slot.GetComponent<Image>().color.a * 255));
         }
     }
 

@@ -133,7 +133,7 @@ public class RoomTests {
     public void AFinishedQuestPaysAndTheCatComesBack() {
         using (Play play = new Play("Game", Play.Save(1))) {
             play.Run("click Quarto/CatPrefab(Clone)", "click CatGoQuest", "wait 5");
-            Assert.InRange(int.Parse(play.Text("BuscaPrefab(Clone)/TimeText")), 4, 5);
+            Assert.Equal("00:00:03", play.Text("BuscaPrefab(Clone)/TimeText"));
             play.Run("wait 6");
             Assert.Equal("Ok", play.Text("BuscaPrefab(Clone)/TimeText"));
 
@@ -179,7 +179,7 @@ public class RoomTests {
             Assert.Equal(300 + (int)(5 * 22.89f), play.Player.PlayerQuests[1].BuscaTime);
             play.Run("wait 1");
             Assert.NotNull(play.Find("BuscaPrefab(Clone)/AdButton"));
-            Assert.InRange(int.Parse(play.Text("BuscaPrefab(Clone)/TimeText")), 410, 413);
+            Assert.Equal("00:06:52", play.Text("BuscaPrefab(Clone)/TimeText"));
 
             play.Run("click BuscaPrefab(Clone)/AdButton", "wait 0.1");
             Assert.Equal("Ok", play.Text("BuscaPrefab(Clone)/TimeText"));
@@ -213,6 +213,17 @@ public class RoomTests {
         save.pCatGoldTime = DateTime.Now.AddHours(-2);
         using (Play play = new Play("Game", save)) {
             Assert.Null(play.Find("CatGoldPrefab(Clone)"));
+        }
+        save.pCatGoldTime = DateTime.Now.AddHours(-25);
+        using (Play play = new Play("Game", save)) {
+            Assert.NotNull(play.Find("CatGoldPrefab(Clone)"));
+        }
+        // Every place in the room taken by a cat: the golden cat still comes.
+        save = Play.Save(0, 1, 2, 3, 4, 5, 6, 7);
+        save.pCatGoldTime = DateTime.Now.AddHours(-4);
+        using (Play play = new Play("Game", save)) {
+            Assert.Equal(8, play.Cats().Length);
+            Assert.NotNull(play.Find("CatGoldPrefab(Clone)"));
         }
     }
 
